@@ -40,7 +40,8 @@ using UnityEngine.UI;
 
         public void Bekle(float saniye)
         {
-            for (int i = 0; i < System.Math.Round(saniye / kare); i++)
+            int kareler = (int)System.Math.Round(saniye / kare);
+            for (int i = 0; i < kareler; i++)
                 Kare();
         }
 
