@@ -58,7 +58,7 @@ using UnityEngine.UI;
             gunduzbool = false;
             gecebool = true;
             
-            hassasbar.value = PlayerPrefs.GetFloat("hassas");
+            hassasbar.value = PlayerPrefs.GetFloat("hassas", 1);
             scrollrects.localScale = new Vector3(scrollrects.localScale.x,hassasbar.value,scrollrects.localScale.z);
             // engelpozisyon must be at least as long as engeller. It stores each obstacle's
             // starting x so Oyna can put them back at the start of every round.

@@ -45,6 +45,7 @@ public class KontrolTests
             Assert.Equal(value, PlayerPrefs.GetInt(key));
         }
         Assert.Equal(1f, PlayerPrefs.GetFloat("hassas"));
+        Assert.Equal((1f, 1f), (k.hassasbar.value, k.scrollrects.localScale.y));
         Assert.True(k.menukarakter[0].activeSelf);
         Assert.True(k.menukarakter[0].GetComponent<Animator>().enabled);
         Assert.False(k.menukarakter[1].activeSelf);
