@@ -500,7 +500,8 @@ using UnityEngine.UI;
          /// </summary>
          public void Oyna()
         {
-             StartCoroutine(g1ufunc());
+             StopCoroutine("g1ufunc");
+             StartCoroutine("g1ufunc");
        
              if (topsol.sprite == karakterler[0])
              karaktersayi = 0;

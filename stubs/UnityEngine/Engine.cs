@@ -114,9 +114,14 @@ namespace UnityEngine
     /// </summary>
     public class MonoBehaviour : Behaviour
     {
-        readonly List<(IEnumerator routine, double due)> waiting = new List<(IEnumerator, double)>();
+        readonly List<(IEnumerator routine, double due, string name)> waiting = new List<(IEnumerator, double, string)>();
 
-        public void StartCoroutine(IEnumerator routine) { Step(routine); }
+        public void StartCoroutine(IEnumerator routine) { Step(routine, null); }
+
+        /// <summary>Starts the named method of this behaviour; only this form can be stopped by name.</summary>
+        public void StartCoroutine(string methodName) { Step((IEnumerator)GetType().GetMethod(methodName).Invoke(this, null), methodName); }
+
+        public void StopCoroutine(string methodName) { waiting.RemoveAll(w => w.name == methodName); }
 
         /// <summary>Called by the host once a frame, after Update.</summary>
         public void ResumeCoroutines()
@@ -124,14 +129,14 @@ namespace UnityEngine
             var ready = waiting.FindAll(w => w.due <= Time.time);
             waiting.RemoveAll(w => w.due <= Time.time);
             foreach (var w in ready)
-                Step(w.routine);
+                Step(w.routine, w.name);
         }
 
-        void Step(IEnumerator routine)
+        void Step(IEnumerator routine, string name)
         {
             if (!routine.MoveNext())
                 return;
-            waiting.Add((routine, Time.time + ((WaitForSeconds)routine.Current).seconds));
+            waiting.Add((routine, Time.time + ((WaitForSeconds)routine.Current).seconds, name));
         }
     }
 
