@@ -572,12 +572,12 @@ using UnityEngine.UI;
      }
      /// <summary>
      /// hs is added to the vertical scale of the slider area. Slider.value clamps to the slider's
-     /// range, and that clamped value is what gets saved.
+     /// range, and that clamped value becomes the scale and is what gets saved.
      /// </summary>
      public void hassasbuton(float hs)
      {
-        scrollrects.localScale = new Vector3(scrollrects.localScale.x, scrollrects.localScale.y+hs, scrollrects.localScale.z);
-        hassasbar.value = scrollrects.localScale.y;
+        hassasbar.value = scrollrects.localScale.y+hs;
+        scrollrects.localScale = new Vector3(scrollrects.localScale.x, hassasbar.value, scrollrects.localScale.z);
         PlayerPrefs.SetFloat("hassas", hassasbar.value);
      }
      /// <summary>

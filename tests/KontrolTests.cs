@@ -268,7 +268,7 @@ public class KontrolTests
         k.hassasbuton(0.25f);
         Assert.Equal((1.25f, 1.25f), (k.scrollrects.localScale.y, PlayerPrefs.GetFloat("hassas")));
         k.hassasbuton(5);
-        Assert.Equal((6.25f, 2f), (k.scrollrects.localScale.y, PlayerPrefs.GetFloat("hassas")));
+        Assert.Equal((2f, 2f), (k.scrollrects.localScale.y, PlayerPrefs.GetFloat("hassas")));
 
         k.hassasbar.value = 0.75f;
         k.Hassaslik();
