@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/JOBS.md, through scene OYun as the host builds and runs it. The tests
-/// share Kontrol's statics and the saved values, so they run one at a time, each from cleared
-/// values; the stand-in keeps them in memory, apart from the player's saved file.
+/// One test for each thing that scene OYun does, through the scene as the host builds and runs
+/// it. The tests share Kontrol's statics and the saved values, so they run one at a time, each
+/// from cleared values; the stand-in keeps them in memory, apart from the player's saved file.
 /// </summary>
 public class KontrolTests
 {
